@@ -1,0 +1,11 @@
+namespace MultiTiffConverterLib
+{
+    using System.Runtime.InteropServices;
+    
+    /// <summary>
+    /// DispInterface _DMultiTiffConverterEvents 
+    /// </summary>
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    public delegate void _DMultiTiffConverterEvents_ReadyStateChangeEventHandler();
+}
