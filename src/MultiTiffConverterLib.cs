@@ -5,7 +5,6 @@ namespace MultiTiffConverterLib
     /// <summary>
     /// DispInterface _DMultiTiffConverterEvents 
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _DMultiTiffConverterEvents_ReadyStateChangeEventHandler();
 }
