@@ -5,6 +5,6 @@ namespace MultiTiffConverterLib
     /// <summary>
     /// DispInterface _DMultiTiffConverterEvents 
     /// </summary>
-    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    [ComVisible(false)]
     public delegate void _DMultiTiffConverterEvents_ReadyStateChangeEventHandler();
 }
